@@ -1,0 +1,76 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// The mute toggle. Muting also freezes the game by setting timeScale to 0.
+/// </summary>
+public class sound : MonoBehaviour {
+	public bool d ;
+	public Texture2D pressedsound;
+	public Texture2D nonpressedsound;
+	public Texture2D pressedsoundmute;
+	public Texture2D nonpressedsoundmute;
+	public Texture2D muteicon;
+	public Texture2D unmuteicon;
+	public Camera maincamera;
+	public AudioClip click;
+	// Use this for initialization
+	void Start () {
+		d = false;
+		AudioListener.pause = false;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	/// <summary>
+	/// A coroutine so the pressed texture can show for 0.2 s before the toggle. With timeScale at 0
+	/// after a mute, WaitForSeconds does not end, so the unmute waits until something else restores
+	/// time.
+	/// </summary>
+	IEnumerator OnMouseDown () {
+		if(d == false)  //unmuted
+		{
+			if(Input.GetButtonDown("Fire1"))
+			{
+				audio.PlayOneShot(click,1);
+				guiTexture.texture = pressedsound;
+				yield return new WaitForSeconds(0.2f);
+				guiTexture.texture = nonpressedsound;
+			}
+		}
+		else if(d == true)   //muted
+		{
+			if(Input.GetButtonDown("Fire1"))
+			{
+				audio.PlayOneShot(click,1);
+				guiTexture.texture = pressedsoundmute;
+				yield return new WaitForSeconds(0.2f);
+				guiTexture.texture = nonpressedsoundmute;
+			}
+		}
+		// The toggle runs even if the Fire1 check failed; it only skips the press animation.
+		if(d == true)
+			unmuted ();
+		else
+			muted();
+	}
+	
+	public void muted () {
+		d = true;
+		guiTexture.texture = muteicon ;
+		Time.timeScale = 0;
+		AudioListener.pause = true;
+	
+	}
+	
+	public void unmuted () {
+		d = false;
+		guiTexture.texture = unmuteicon ;
+		Time.timeScale = 1;
+		AudioListener.pause = false;
+	
+	}
+}

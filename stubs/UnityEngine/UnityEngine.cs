@@ -218,7 +218,8 @@ public static class Engine {
 
 	/// <summary>
 	/// One frame of step seconds. mouse is "OnMouseDown" for a press, which makes Fire1 go down, over
-	/// the object over (over nothing when it is null), or "OnMouseUp" for a release.
+	/// the object over (over nothing when it is null), or "OnMouseUp" for a release over it. An object
+	/// that a scene load has removed gets neither.
 	/// </summary>
 	public static void Frame (float step, string mouse = null, GameObject over = null) {
 		Time.deltaTime = step * Time.timeScale;
@@ -231,7 +232,7 @@ public static class Engine {
 				b.started = true;
 				Send(b, "Start");
 			}
-		if(over != null)
+		if(objects.Contains(over))
 			foreach(MonoBehaviour b in over.components.OfType<MonoBehaviour>())
 				Send(b, mouse);
 		foreach(MonoBehaviour b in all)

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Shows the first world and hides the second when the scene starts.
+/// Shows the first world and the barriers, and hides the second world, when the scene starts.
 /// </summary>
 public class barriers : MonoBehaviour {
 	public GameObject barrierrs;
@@ -21,6 +21,6 @@ public class barriers : MonoBehaviour {
 	
 	
 	public void barrier () {
-		
+		barrierrs.SetActive(true);
 	}
 }

@@ -17,7 +17,7 @@ public class Object {
 
 public class GameObject : Object {
 	public string tag = "Untagged";
-	public bool activeSelf = true;
+	bool activeSelf = true;
 	public readonly Transform transform;
 	internal readonly List<Component> components = new List<Component>();
 

@@ -137,8 +137,7 @@ public static class Host {
 		manager.startbutton = Picture("startbutton");
 		manager.finishcompleted = Picture("finishcompleted", null, false);
 		manager.nextlevel = Add<completed>(manager.finishcompleted).nextlevel = n < 20 ? n + 1 : 0;
-		manager.finishfailed = Picture("finishfailed", null, false);
-		Add<gameover>(manager.finishfailed);
+		manager.finishfailed = GameOver();
 		manager.time = 5 + n;
 		manager.rotatespeed = 20 + 10 * n;
 		pause p = Button<pause>("pause", "nonpressedpause");
@@ -161,8 +160,7 @@ public static class Host {
 		manager.world = world.transform;
 		manager.timecounter = Text("timecounter");
 		manager.startbutton = Picture("startbutton");
-		manager.finishfailed = Picture("finishfailed", null, false);
-		Add<gameover>(manager.finishfailed);
+		manager.finishfailed = GameOver();
 		manager.rotatespeed = 60;
 		pausesurvival p = Button<pausesurvival>("pausesurvival", "nonpressedpause");
 		p.pausemenu = Make("pausemenu", null, false);
@@ -171,6 +169,13 @@ public static class Host {
 		Solid("player").tag = "Player";
 		Button<gobackmenusurvival>("gobackmenusurvival", "nonpressedgoback");
 		Sound();
+	}
+
+	/// <summary>The game over screen, hidden until the player dies; a click on it plays again.</summary>
+	static GameObject GameOver () {
+		GameObject o = Picture("finishfailed", null, false);
+		Add<gameover>(o);
+		return o;
 	}
 
 	static void Sound () {

@@ -26,9 +26,8 @@ public class sound : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// A coroutine so the pressed texture can show for 0.2 s before the toggle. With timeScale at 0
-	/// after a mute, WaitForSeconds does not end, so the unmute waits until something else restores
-	/// time.
+	/// A coroutine so the pressed texture can show for 0.2 s before the toggle. The wait is on real
+	/// time, as timeScale is 0 after a mute or while paused.
 	/// </summary>
 	IEnumerator OnMouseDown () {
 		if(d == false)  //unmuted
@@ -37,7 +36,9 @@ public class sound : MonoBehaviour {
 			{
 				audio.PlayOneShot(click,1);
 				guiTexture.texture = pressedsound;
-				yield return new WaitForSeconds(0.2f);
+				float end = Time.realtimeSinceStartup + 0.2f;
+				while(Time.realtimeSinceStartup < end)
+					yield return null;
 				guiTexture.texture = nonpressedsound;
 			}
 		}
@@ -47,7 +48,9 @@ public class sound : MonoBehaviour {
 			{
 				audio.PlayOneShot(click,1);
 				guiTexture.texture = pressedsoundmute;
-				yield return new WaitForSeconds(0.2f);
+				float end = Time.realtimeSinceStartup + 0.2f;
+				while(Time.realtimeSinceStartup < end)
+					yield return null;
 				guiTexture.texture = nonpressedsoundmute;
 			}
 		}

@@ -52,6 +52,10 @@ public class MenuTests : Play {
 		Assert.True(AudioListener.pause);
 		Assert.Contains("sound [unmuteicon]", Run("level1", "tap", "click sound", "wait 1", "click sound", "wait 1"));
 		Assert.False(AudioListener.pause);
+		// With time stopped, on the menu after a mute or in a paused level, the press still ends.
+		Assert.Contains("sound [unmuteicon]", Run("mainmenu", "click sound", "wait 1", "click sound", "wait 1"));
+		Assert.Equal(1, Time.timeScale);
+		Assert.Contains("sound [muteicon]", Run("level1", "tap", "click pause", "click sound", "wait 1"));
 	}
 
 	[Fact]

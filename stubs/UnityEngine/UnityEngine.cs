@@ -121,14 +121,6 @@ public class Collider2D : Component {
 public class Collision2D {
 }
 
-public class WaitForSeconds {
-	internal readonly float seconds;
-
-	public WaitForSeconds (float seconds) {
-		this.seconds = seconds;
-	}
-}
-
 public struct Rect {
 	public Rect (float x, float y, float width, float height) {
 	}
@@ -155,6 +147,7 @@ public static class Input {
 
 public static class Time {
 	public static float time;
+	public static float realtimeSinceStartup;
 	public static float deltaTime;
 	public static float timeScale = 1;
 }
@@ -205,7 +198,7 @@ public static class Engine {
 	public static readonly List<GameObject> objects = new List<GameObject>();
 	/// <summary>What the stand-in printed: textures drawn, clips played, the scripts' print.</summary>
 	public static readonly List<string> log = new List<string>();
-	static readonly List<(IEnumerator routine, float until)> coroutines = new List<(IEnumerator, float)>();
+	static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
 
 	/// <summary>Replaces the scene's objects with those that the scene's method creates; statics stay.</summary>
 	public static void Load (int index) {
@@ -224,7 +217,10 @@ public static class Engine {
 	public static void Frame (float step, string mouse = null, GameObject over = null) {
 		Time.deltaTime = step * Time.timeScale;
 		Time.time += Time.deltaTime;
+		Time.realtimeSinceStartup += step;
 		Input.fire1 = mouse == "OnMouseDown";
+		List<IEnumerator> waiting = coroutines.ToList();
+		coroutines.Clear();
 		List<MonoBehaviour> all = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 		foreach(MonoBehaviour b in all)
 			if(!b.started && b.gameObject.activeInHierarchy)
@@ -238,12 +234,8 @@ public static class Engine {
 		foreach(MonoBehaviour b in all)
 			if(b.started)
 				Send(b, "Update");
-		foreach(var c in coroutines.ToList())
-			if(Time.time >= c.until)
-			{
-				coroutines.Remove(c);
-				Resume(c.routine);
-			}
+		foreach(IEnumerator c in waiting)
+			Resume(c);
 		foreach(MonoBehaviour b in all)
 			Send(b, "OnGUI");
 		Input.fire1 = false;
@@ -270,13 +262,10 @@ public static class Engine {
 			Resume(routine);
 	}
 
-	/// <summary>Runs a coroutine to its next yield; a WaitForSeconds waits on scaled time.</summary>
+	/// <summary>Runs a coroutine to its next yield; it goes on in the next frame.</summary>
 	static void Resume (IEnumerator routine) {
 		if(routine.MoveNext())
-		{
-			WaitForSeconds wait = routine.Current as WaitForSeconds;
-			coroutines.Add((routine, Time.time + (wait == null ? 0 : wait.seconds)));
-		}
+			coroutines.Add(routine);
 	}
 }
 

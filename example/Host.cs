@@ -179,7 +179,7 @@ public static class Host {
 	}
 
 	static void Sound () {
-		Button<sound>("sound", "unmuteicon").maincamera = Make("maincamera").AddComponent<Camera>();
+		Button<sound>("sound", "unmuteicon");
 	}
 
 	static GameObject Make (string name, GameObject parent = null, bool active = true) {

@@ -61,21 +61,16 @@ public class Component : Object {
 }
 
 public struct Vector3 {
-	public float x, y, z;
+	public float z;
 }
 
 public class Transform : Component {
 	public Transform parent;
 	public Vector3 eulerAngles;
 
+	/// <summary>The scripts turn in the plane alone, about z.</summary>
 	public void Rotate (float xAngle, float yAngle, float zAngle) {
-		eulerAngles.x = Turn(eulerAngles.x, xAngle);
-		eulerAngles.y = Turn(eulerAngles.y, yAngle);
-		eulerAngles.z = Turn(eulerAngles.z, zAngle);
-	}
-
-	static float Turn (float angle, float by) {
-		return ((angle + by) % 360 + 360) % 360;
+		eulerAngles.z = ((eulerAngles.z + zAngle) % 360 + 360) % 360;
 	}
 }
 

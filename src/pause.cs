@@ -4,14 +4,14 @@ public class pause : MonoBehaviour {
 	/// <summary>
 	/// True while the game is paused; the paused menu button clears it from outside.
 	/// </summary>
-	public static bool c ;
+	public static bool ispaused ;
 	public Texture2D pressedpause;
 	public Texture2D nonpressedpause;
 	public GameObject pausemenu;
 	public AudioClip click;
 	// Use this for initialization
 	void Start () {
-		c = false;
+		ispaused = false;
 		
 	}
 	
@@ -19,7 +19,7 @@ public class pause : MonoBehaviour {
 	void Update () {
 		// Reapplies the state every frame, so timeScale goes back to 1 only once the game has
 		// started. Before the first tap, GameManager keeps it at 0.
-		if(c == true)
+		if(ispaused == true)
 			paused();
 		else if ( GameManager.start == true )
 			continued();
@@ -33,10 +33,10 @@ public class pause : MonoBehaviour {
 		guiTexture.texture = nonpressedpause;
 		audio.PlayOneShot(click,1);
 		// Pausing is allowed only after the first tap, but unpausing is always allowed.
-		if(c == true)
-			c = false;
+		if(ispaused == true)
+			ispaused = false;
 		else if ( GameManager.start == true )
-			c = true;
+			ispaused = true;
 	}
 	
 	public void paused () {

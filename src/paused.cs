@@ -15,6 +15,6 @@ public class paused : MonoBehaviour {
 	void OnMouseDown () {
 		// Clears the flag; pause.Update then hides the menu and restores time.
 		if(Input.GetButtonDown("Fire1"))
-			pause.c = false;
+			pause.ispaused = false;
 	}
 }

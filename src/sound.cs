@@ -5,7 +5,7 @@ using System.Collections;
 /// The mute toggle. Muting also freezes the game by setting timeScale to 0.
 /// </summary>
 public class sound : MonoBehaviour {
-	public bool d ;
+	public bool ismuted ;
 	public Texture2D pressedsound;
 	public Texture2D nonpressedsound;
 	public Texture2D pressedsoundmute;
@@ -16,7 +16,7 @@ public class sound : MonoBehaviour {
 	public AudioClip click;
 	// Use this for initialization
 	void Start () {
-		d = false;
+		ismuted = false;
 		AudioListener.pause = false;
 	}
 	
@@ -30,7 +30,7 @@ public class sound : MonoBehaviour {
 	/// time, as timeScale is 0 after a mute or while paused.
 	/// </summary>
 	IEnumerator OnMouseDown () {
-		if(d == false)  //unmuted
+		if(ismuted == false)  //unmuted
 		{
 			if(Input.GetButtonDown("Fire1"))
 			{
@@ -42,7 +42,7 @@ public class sound : MonoBehaviour {
 				guiTexture.texture = nonpressedsound;
 			}
 		}
-		else if(d == true)   //muted
+		else if(ismuted == true)   //muted
 		{
 			if(Input.GetButtonDown("Fire1"))
 			{
@@ -55,14 +55,14 @@ public class sound : MonoBehaviour {
 			}
 		}
 		// The toggle runs even if the Fire1 check failed; it only skips the press animation.
-		if(d == true)
+		if(ismuted == true)
 			unmuted ();
 		else
 			muted();
 	}
 	
 	public void muted () {
-		d = true;
+		ismuted = true;
 		guiTexture.texture = muteicon ;
 		Time.timeScale = 0;
 		AudioListener.pause = true;
@@ -70,7 +70,7 @@ public class sound : MonoBehaviour {
 	}
 	
 	public void unmuted () {
-		d = false;
+		ismuted = false;
 		guiTexture.texture = unmuteicon ;
 		Time.timeScale = 1;
 		AudioListener.pause = false;

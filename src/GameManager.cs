@@ -58,7 +58,7 @@ public class GameManager : MonoBehaviour {
 			{
 				if ( checkalive == true )
 				{
-					world.transform.Rotate ( 0 , 0 , rotatespeed * Time.deltaTime);
+					world.Rotate ( 0 , 0 , rotatespeed * Time.deltaTime);
 			
 					int seconds = (int) (endTime - Time.time);
 					// Clamped so the text lands exactly on "0", which the check above depends on.
@@ -80,7 +80,6 @@ public class GameManager : MonoBehaviour {
 	
 	public void completed()
 	{
-		nextlevel = nextlevel;
 		finishcompleted.SetActive(true);
 		Time.timeScale = 0;
 		// Only raises the saved unlock level, so replaying an earlier level never locks later

@@ -72,7 +72,7 @@ public class GameManagerSurvival : MonoBehaviour {
 				if ( checkalive == true )
 				{
 					
-					 world.transform.Rotate ( 0 , 0 , rotatespeed * Time.deltaTime);
+					 world.Rotate ( 0 , 0 , rotatespeed * Time.deltaTime);
 			
 					// Accumulated from deltaTime, so the timer stops whenever timeScale is 0, as
 					// during pause or mute.

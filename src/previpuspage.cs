@@ -29,7 +29,7 @@ public class previpuspage : MonoBehaviour {
 		audio.PlayOneShot(click,1);
 		firstpage.SetActive(true);
 		secondpage.SetActive(false);
-		this.nextpage.SetActive(true);
+		nextpage.SetActive(true);
 		gameObject.SetActive(false);
 	}
 }
